@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public partial class SceneSwitcher : MonoBehaviour 
+{
+
+	void twoPlayerLoad()
+	{
+		Application.LoadLevel ("Test_Scene");
+		// Reset per load; kill plane counts down from this.
+		curPlayers = 2;
+	}
+	
+	void twoPlayerSelect()
+	{
+	}
+	
+	void menuLoad()
+	{
+		Application.LoadLevel ("Title_Screen");
+		// Zero on the title screen, where no players exist.
+		curPlayers = 0;
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public partial class killPlaneFunctions : MonoBehaviour {
+
+	void OnCollisionEnter(Collision collision)
+	{
+		GameObject otherP = collision.gameObject;
+		if(otherP.CompareTag("Player"))
+		{
+			// Count drops before the check, so removing the second of two players shows the
+			// game-over UI.
+			SceneSwitcher.curPlayers -= 1;
+			if(SceneSwitcher.curPlayers == 1)
+			{
+				Debug.Log ("Testarino Fettucino");
+				Instantiate(gameOverUI, new Vector3(0, 0, 0), Quaternion.identity);
+			}
+
+			Destroy(otherP, 0.0f);
+		}
+	}
+
+}
