@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class SceneSwitcher : MonoBehaviour 
 {
+	public static int curPlayers;
 
 	void twoPlayerLoad()
 	{

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class killPlaneFunctions : MonoBehaviour {
+	public GameObject gameOverUI;
 
 	void OnCollisionEnter(Collision collision)
 	{
