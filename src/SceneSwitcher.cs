@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class SceneSwitcher : MonoBehaviour 
+public class SceneSwitcher : MonoBehaviour 
 {
 	public static int curPlayers;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class killPlaneFunctions : MonoBehaviour {
+public class killPlaneFunctions : MonoBehaviour {
 	public GameObject gameOverUI;
 
 	void OnCollisionEnter(Collision collision)
