@@ -17,7 +17,7 @@ public class killPlaneFunctions : MonoBehaviour {
 				Instantiate(gameOverUI, new Vector3(0, 0, 0), Quaternion.identity);
 			}
 
-			Destroy(otherP, 0.0f);
+			Destroy(otherP);
 		}
 	}
 

@@ -14,7 +14,7 @@ namespace UnityEngine
 			return new GameObject(original.name + "(Clone)");
 		}
 
-		public static void Destroy(Object obj, float t)
+		public static void Destroy(Object obj)
 		{
 			GameObject.live.Remove(obj as GameObject);
 		}
