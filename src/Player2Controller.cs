@@ -33,7 +33,7 @@ public class Player2Controller : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		Vector3 movement = new Vector3 (0.0f, 0.0f, 0.0f);
+		Vector3 movement = Vector3.zero;
 		
 		if(keyControls)
 		{

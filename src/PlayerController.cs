@@ -36,7 +36,7 @@ public class PlayerController : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		Vector3 movement = new Vector3 (0.0f, 0.0f, 0.0f);
+		Vector3 movement = Vector3.zero;
 
 		if(keyControls)
 		{

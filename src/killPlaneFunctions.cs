@@ -14,7 +14,7 @@ public class killPlaneFunctions : MonoBehaviour {
 			if(SceneSwitcher.curPlayers == 1)
 			{
 				Debug.Log ("Testarino Fettucino");
-				Instantiate(gameOverUI, new Vector3(0, 0, 0), Quaternion.identity);
+				Instantiate(gameOverUI, Vector3.zero, Quaternion.identity);
 			}
 
 			Destroy(otherP);

@@ -106,6 +106,7 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
+		public static Vector3 zero;
 
 		public Vector3(float x, float y, float z)
 		{

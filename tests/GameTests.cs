@@ -16,7 +16,7 @@ public class GameTests
 	{
 		Input.heldKeys.Clear();
 		Input.heldKeys.UnionWith(keys);
-		ball.rigidbody.velocity = new Vector3(0, 0, 0);
+		ball.rigidbody.velocity = Vector3.zero;
 		ball.SendMessage("FixedUpdate");
 		return ball.rigidbody.velocity.ToString();
 	}
